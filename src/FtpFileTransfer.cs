@@ -39,11 +39,10 @@ public class FtpFileTransfer
         }
         catch (Exception)
         {
-            // Errors are swallowed here, so the caller cannot tell a failed upload from a
-            // successful one.
             objFileStream.Close();
             objFileStream = null;
             ftpWebRequest = null;
+            throw;
         }
     }
 }

@@ -7,6 +7,7 @@ using Xunit;
 public class Tests : IDisposable
 {
     string dir = Directory.CreateTempSubdirectory().FullName;
+    string local = Path.GetTempFileName();
     Process server;
 
     public Tests()
@@ -24,9 +25,14 @@ public class Tests : IDisposable
     [Fact]
     public void UploadsFileWhole()
     {
-        string local = Path.GetTempFileName();
         File.WriteAllText(local, "first line\nsecond line\n");
         new FtpFileTransfer().uploadFileUsingFTPn("ftp://127.0.0.1:2121/a.txt", local, "user", "secret");
         Assert.Equal(File.ReadAllText(local), File.ReadAllText(Path.Combine(dir, "a.txt")));
+    }
+
+    [Fact]
+    public void WrongPasswordThrows()
+    {
+        Assert.Throws<WebException>(() => new FtpFileTransfer().uploadFileUsingFTPn("ftp://127.0.0.1:2121/a.txt", local, "user", "wrong"));
     }
 }

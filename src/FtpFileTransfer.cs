@@ -41,6 +41,7 @@ public class FtpFileTransfer
         {
             objFileStream.Close();
             objFileStream = null;
+            ftpWebRequest.Abort();
             ftpWebRequest = null;
             throw;
         }
